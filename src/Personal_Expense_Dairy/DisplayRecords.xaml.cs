@@ -17,6 +17,12 @@ namespace Personal_Expense_Dairy
 
         private ObservableCollection<RecordControl> recordList;
 
+        public DisplayRecords()
+        {
+            InitializeComponent();
+            recordList = new ObservableCollection<RecordControl>();
+        }
+
         #region INotifyPropertyChanged
         public event PropertyChangedEventHandler PropertyChanged;
         private void NotifyPropertyChanged(String propertyName)

@@ -17,6 +17,10 @@ namespace Personal_Expense_Dairy
         /// </summary>
         public static int ID;
         private int index;
+        public EditRecord()
+        {
+            InitializeComponent();
+        }
         
 
 

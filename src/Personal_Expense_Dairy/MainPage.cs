@@ -17,6 +17,10 @@ namespace Personal_Expense_Dairy {
         /// and raises Completed.
         /// </summary>
         private int option;
+        public MainPage()
+        {
+            InitializeComponent();
+        }
         protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
         {
             // Writes pending view-model changes to the local database whenever this page is left.

@@ -34,6 +34,7 @@ namespace Personal_Expense_Dairy
         public New_Record()
         {
             InitializeComponent();
+            regItemPicker.ItemsSource = App.ViewModel.regular;
            
         }
 

@@ -13,6 +13,10 @@ namespace Personal_Expense_Dairy
 {
     public partial class New_Regular : PhoneApplicationPage
     {
+        public New_Regular()
+        {
+            InitializeComponent();
+        }
 
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {

@@ -14,6 +14,10 @@ namespace Personal_Expense_Dairy
 {
     public partial class Options : PhoneApplicationPage
     {
+        public Options()
+        {
+            InitializeComponent();
+        }
         
         
         /// <summary>
