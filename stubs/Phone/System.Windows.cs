@@ -39,7 +39,7 @@ namespace System.Windows
         /// </summary>
         internal bool OnUnhandledException(Exception exception)
         {
-            ApplicationUnhandledExceptionEventArgs e = new ApplicationUnhandledExceptionEventArgs(exception);
+            ApplicationUnhandledExceptionEventArgs e = new ApplicationUnhandledExceptionEventArgs();
             if (UnhandledException != null)
             {
                 UnhandledException(this, e);
@@ -60,13 +60,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public ApplicationUnhandledExceptionEventArgs(Exception exception)
-        {
-            ExceptionObject = exception;
-        }
-
-        public Exception ExceptionObject { get; private set; }
-
         public bool Handled { get; set; }
     }
 
@@ -78,8 +71,7 @@ namespace System.Windows
 
     public enum Visibility
     {
-        Visible,
-        Collapsed
+        Visible
     }
 
     public class DependencyObject

@@ -79,7 +79,6 @@ namespace PhoneHost
                 }
                 catch (Exception e)
                 {
-                    Storyboard.Pending.Clear();
                     if (!app.OnUnhandledException(e))
                     {
                         output.WriteLine("Unhandled exception: " + e);
