@@ -79,7 +79,7 @@ namespace Personal_Expense_Dairy
              // is above zero.
              if (RecordControl.count > 0)
              {
-                foreach (RecordControl con in recordList)
+                foreach (RecordControl con in recordList.ToList())
                 {
                     if (con.selectBox.IsChecked.Value)
                     {
@@ -87,6 +87,7 @@ namespace Personal_Expense_Dairy
                         RecordControl.count = 0;
                         App.ViewModel.DeleteRecord(con.ID);
                         this.displayStack.Children.Remove(con);
+                        recordList.Remove(con);
                     }
                 }
             }
@@ -146,6 +147,7 @@ namespace Personal_Expense_Dairy
             // The panel is cleared before ContentPanel_Loaded adds the header and the records
             // again, so rows are not repeated.
             this.displayStack.Children.Clear();
+            recordList.Clear();
             ContentPanel_Loaded(null,null);
         }
     }

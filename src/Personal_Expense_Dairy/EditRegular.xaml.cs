@@ -51,8 +51,8 @@ namespace Personal_Expense_Dairy
             App.ViewModel.SaveChangesToDB();
         }
         /// <summary>
-        /// Index 0 is skipped, so the boxes are not filled from the first entry. Note that index is
-        /// still set to 0, so an update then writes to regular[0].
+        /// Index 0, the "None" seed item, clears the boxes, as on the new record page, so an update
+        /// cannot copy another item's values into regular[0].
         /// </summary>
         private void regItemPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -61,6 +61,11 @@ namespace Personal_Expense_Dairy
             {
                 regNameBox.Text = App.ViewModel.regular[index].regItemName;
                 regPriceBox.Text = Convert.ToString(App.ViewModel.regular[index].price);
+            }
+            else
+            {
+                regNameBox.Text = "";
+                regPriceBox.Text = "";
             }
         }
 
@@ -103,11 +108,11 @@ namespace Personal_Expense_Dairy
         }
     
         /// <summary>
-        /// The back press is not cancelled; the exit storyboard runs while the default back
-        /// navigation proceeds.
+        /// The back press is cancelled; the exit storyboard's completion goes back.
         /// </summary>
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             StoryboardOut.Begin();
         }
 

@@ -76,6 +76,7 @@ namespace Personal_Expense_Dairy
 
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             StoryboardOut.Begin();
         }
 

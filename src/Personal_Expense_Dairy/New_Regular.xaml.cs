@@ -24,11 +24,11 @@ namespace Personal_Expense_Dairy
 
         }
         /// <summary>
-        /// The back press is not cancelled, so the default back navigation still proceeds while the
-        /// storyboard starts.
+        /// The back press is cancelled, so only the storyboard's completion goes back.
         /// </summary>
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             StoryboardOut.Begin();
             
         }

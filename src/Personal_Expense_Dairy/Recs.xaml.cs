@@ -91,11 +91,12 @@ namespace Personal_Expense_Dairy
         }
 
         /// <summary>
-        /// The back press is not cancelled, so the default back navigation also goes ahead next to
-        /// the storyboard. Option 3 calls GoBack only if the history still allows it.
+        /// The back press is cancelled, so only the storyboard's completion goes back. Option 3
+        /// calls GoBack only if the history still allows it.
         /// </summary>
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             option = 3;
             assignOutTransition();
             StoryboardOut.Begin();

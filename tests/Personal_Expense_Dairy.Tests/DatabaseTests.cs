@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LocalDatabase.Model;
@@ -46,6 +47,18 @@ namespace Personal_Expense_Dairy.Tests
 
             Assert.Equal(new[] { "Tea" }, Phone.Db().Records.Select(r => r.itemName).ToArray());
             Assert.Equal(new[] { "None" }, Phone.Db().Regular.Select(r => r.regItemName).ToArray());
+        }
+
+        [Fact]
+        public void ARegularItemsChangeNotificationsNameTheChangedProperties()
+        {
+            RegDB reg = new RegDB();
+            List<string> names = new List<string>();
+            reg.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
+            reg.regItemName = "Rent";
+            reg.price = 500;
+
+            Assert.Equal(new[] { "regItemName", "price" }, names);
         }
     }
 }

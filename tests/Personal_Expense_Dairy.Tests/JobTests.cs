@@ -15,12 +15,12 @@ namespace Personal_Expense_Dairy.Tests
         public void StartShowsThisMonthsAndTheTotalExpenseAndKeepsTheData()
         {
             Phone.NewStore();
-            Phone.Seed(("Rent", 10, Today), ("Gift", 5, Today.AddMonths(-6)));
+            Phone.Seed(("Rent", 10, Today), ("Gift", 5, Today.AddMonths(-6)), ("Old", 7, Today.AddYears(-1)));
             Phone.Run();
 
             string output = Phone.Run();
             Assert.Contains("monthExpBlock \"10\"", output);
-            Assert.Contains("totalExpBlock \"15\"", output);
+            Assert.Contains("totalExpBlock \"22\"", output);
             Assert.Single(Phone.Db().Regular);
         }
 
@@ -63,6 +63,11 @@ namespace Personal_Expense_Dairy.Tests
             Assert.Contains("regNameBox [Rent]", output.Split("== EditRegular")[2]);
             Assert.Equal("MainPage", Phone.Pages(output).Last());
             Assert.Equal(550, Phone.Db().Regular.Single(r => r.regItemName == "Rent").price);
+
+            // The first item, "None", clears the boxes, so an update can't copy Rent over it.
+            output = Phone.Run("tap editRegButton", "pick regItemPicker 1", "pick regItemPicker 0", "tap updateButton");
+            Assert.Contains("errorBlock \"Enter Name correctly\"", output);
+            Assert.Equal(new[] { "None", "Rent" }, Phone.Db().Regular.Select(r => r.regItemName).ToArray());
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace Personal_Expense_Dairy.Tests
         {
             Phone.NewStore();
             string[] dates = { "2024-12-31", "2025-01-01", "2025-02-28", "2025-03-01", "2025-05-31", "2025-06-01", "2025-06-07",
-                "2025-06-08", "2025-06-14", "2025-06-15", "2025-06-16", "2025-06-30", "2025-07-01", "2025-12-31", "2026-01-01" };
+                "2025-06-08", "2025-06-14", "2025-06-14 18:00", "2025-06-15", "2025-06-16", "2025-06-30", "2025-07-01", "2025-12-31", "2026-01-01" };
             Phone.Seed(dates.Select(d => (d, 1f, DateTime.Parse(d))).ToArray());
             DateTime day = new DateTime(2025, 6, 15);
             Func<Action, string> shown = load =>
@@ -40,11 +40,19 @@ namespace Personal_Expense_Dairy.Tests
             };
 
             Assert.Equal("2025-06-15", shown(() => App.ViewModel.LoadDbDate(day)));
-            Assert.Equal("2025-06-08 2025-06-14", shown(() => App.ViewModel.LoadDbDateRange(new DateTime(2025, 6, 8), new DateTime(2025, 6, 14))));
-            Assert.Equal("2025-06-08 2025-06-14 2025-06-15", shown(() => App.ViewModel.LoadDbWeek(day)));
-            Assert.Equal("2025-06-01 2025-06-07 2025-06-08 2025-06-14 2025-06-15 2025-06-16 2025-06-30", shown(() => App.ViewModel.LoadDbMonth(day)));
-            Assert.Equal("2025-03-01 2025-05-31 2025-06-01 2025-06-07 2025-06-08 2025-06-14 2025-06-15 2025-06-16 2025-06-30", shown(() => App.ViewModel.LoadDb3Months(day)));
-            Assert.Equal(string.Join(" ", dates.Skip(1).Take(13)), shown(() => App.ViewModel.LoadDbYear(day)));
+            Assert.Equal("2025-06-08 2025-06-14 2025-06-14 18:00", shown(() => App.ViewModel.LoadDbDateRange(new DateTime(2025, 6, 8), new DateTime(2025, 6, 14))));
+            Assert.Equal("2025-06-08 2025-06-14 2025-06-14 18:00 2025-06-15", shown(() => App.ViewModel.LoadDbWeek(day)));
+            string june = "2025-06-01 2025-06-07 2025-06-08 2025-06-14 2025-06-14 18:00 2025-06-15 2025-06-16 2025-06-30";
+            Assert.Equal(june, shown(() => App.ViewModel.LoadDbMonth(day)));
+            Assert.Equal("2025-05-31 " + june, shown(() => App.ViewModel.LoadDb3Months(day)));
+            Assert.Equal(string.Join(" ", dates.Skip(1).Take(14)), shown(() => App.ViewModel.LoadDbYear(day)));
+
+            // Early January: the week and the three months reach back into the year before, and no period takes
+            // in the same days of another year.
+            DateTime january = new DateTime(2026, 1, 3);
+            Assert.Equal("2025-12-31 2026-01-01", shown(() => App.ViewModel.LoadDbWeek(january)));
+            Assert.Equal("2026-01-01", shown(() => App.ViewModel.LoadDbMonth(january)));
+            Assert.Equal("2025-12-31 2026-01-01", shown(() => App.ViewModel.LoadDb3Months(january)));
         }
 
         [Fact]

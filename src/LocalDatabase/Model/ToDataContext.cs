@@ -64,9 +64,9 @@ namespace LocalDatabase.Model
                 // not mark the row dirty.
                 if ((this._itemID != value))
                 {
-                    this.NotifyPropertyChanging("ItemID");
+                    this.NotifyPropertyChanging("itemID");
                     this._itemID = value;
-                    this.NotifyPropertyChanged("ItemID");
+                    this.NotifyPropertyChanged("itemID");
                 }
             }
         }
@@ -173,9 +173,9 @@ namespace LocalDatabase.Model
             {
                 if ((this._regItemID != value))
                 {
-                    this.NotifyPropertyChanging("RegItemID");
+                    this.NotifyPropertyChanging("regItemID");
                     this._regItemID = value;
-                    this.NotifyPropertyChanged("RegItemID");
+                    this.NotifyPropertyChanged("regItemID");
                 }
             }
         }
@@ -192,9 +192,9 @@ namespace LocalDatabase.Model
             {
                 if ((this._regItemName != value))
                 {
-                    this.NotifyPropertyChanging("RegItemName");
+                    this.NotifyPropertyChanging("regItemName");
                     this._regItemName = value;
-                    this.NotifyPropertyChanged("RegItemName");
+                    this.NotifyPropertyChanged("regItemName");
                 }
             }
         }
@@ -213,9 +213,9 @@ namespace LocalDatabase.Model
                 // different.
                 if ((this._regPrice != value))
                 {
-                    this.NotifyPropertyChanging("RegPrice");
+                    this.NotifyPropertyChanging("price");
                     this._regPrice = value;
-                    this.NotifyPropertyChanged("RegPrice");
+                    this.NotifyPropertyChanged("price");
                 }
             }
         }

@@ -259,7 +259,7 @@ namespace LocalDatabase.ViewModel
 
             int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
-                          where rec.date >= date1.Date && rec.date <= date2.Date
+                          where rec.date >= date1.Date && rec.date.Date <= date2.Date
                           select rec;
 
             if(i == 0)
@@ -327,7 +327,7 @@ namespace LocalDatabase.ViewModel
             int i = _sortOption;
             
             recordsInDB = from RecordDB rec in toDB.Records
-                          where rec.date.DayOfYear >= (dt.DayOfYear - 7) && rec.date.DayOfYear <= dt.DayOfYear
+                          where rec.date.Date >= dt.Date.AddDays(-7) && rec.date.Date <= dt.Date
                           select rec;
 
             if(i == 0)
@@ -396,7 +396,7 @@ namespace LocalDatabase.ViewModel
 
             int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
-                          where rec.date.Month == dt.Month
+                          where rec.date.Month == dt.Month && rec.date.Year == dt.Year
                           select rec;
 
             if(i == 0)
@@ -464,7 +464,7 @@ namespace LocalDatabase.ViewModel
 
             int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
-                          where rec.date.Month >= (dt.Month - 3) && rec.date.Month <= dt.Month
+                          where (rec.date.Year * 12 + rec.date.Month) >= (dt.Year * 12 + dt.Month - 2) && (rec.date.Year * 12 + rec.date.Month) <= (dt.Year * 12 + dt.Month)
                           select rec;
 
             if(i == 0)
@@ -654,12 +654,12 @@ namespace LocalDatabase.ViewModel
 
         /// <summary>
         /// Sums only the records currently loaded, not the whole database. It matches the month
-        /// number regardless of year. An empty or fully filtered list gives 0.
+        /// and the year. An empty or fully filtered list gives 0.
         /// </summary>
         public float expThisMonth(DateTime dt)
         {
             IEnumerable<float> res = from RecordDB rec in records
-                                     where rec.date.Month == dt.Month
+                                     where rec.date.Month == dt.Month && rec.date.Year == dt.Year
                                      select rec.price; //take all records in that month
             float sum = 0;
             foreach (float pr in res)
