@@ -1,16 +1,9 @@
-#pragma warning disable 1591
-
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Phone.Controls;
 
 namespace Personal_Expense_Dairy {
-    
-    
-    /// <summary>
-    /// MainPage
-    /// </summary>
     public partial class MainPage : Microsoft.Phone.Controls.PhoneApplicationPage {
         /// <summary>
         /// Selects the target page in navigate(), so it must be set before StoryboardOut finishes
@@ -122,6 +115,3 @@ namespace Personal_Expense_Dairy {
         }
     }
 }
-
-
-#pragma warning restore 1591
