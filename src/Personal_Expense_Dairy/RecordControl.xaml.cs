@@ -70,8 +70,6 @@ namespace Personal_Expense_Dairy
             } 
         }
 
-        #region review
-
         private void LayoutRoot_Loaded(object sender, RoutedEventArgs e)
         {
             // Each text block gets a quarter of the panel's width, measured once when the layout
@@ -80,8 +78,6 @@ namespace Personal_Expense_Dairy
             priceBlock.Width = wrapPanel.ActualWidth / 4;
             dateBlock.Width = wrapPanel.ActualWidth / 4;
         }
-
-        #endregion
 
         private void selectBox_Checked(object sender, RoutedEventArgs e)
         {
