@@ -26,13 +26,11 @@ namespace Personal_Expense_Dairy
             InitializeComponent();
 
             
-            int j = App.ViewModel.regular.Count;
             int i = 0;
 
-            while (i < j)
+            while (i < App.ViewModel.regular.Count)
             {
-                   string tempName = App.ViewModel.regular[i].regItemName;
-                   regItemPicker.Items.Add(tempName);
+                   regItemPicker.Items.Add(App.ViewModel.regular[i].regItemName);
                 i++;
             }
         }

@@ -144,7 +144,7 @@ namespace Personal_Expense_Dairy
             if (t.regItemName != "None")
             {
                 recordName.Text = t.regItemName;
-                recordPrice.Text = ((float)t.price).ToString();
+                recordPrice.Text = t.price.ToString();
             }else
             {
                 recordName.Text = "";

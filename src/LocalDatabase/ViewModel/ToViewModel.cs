@@ -113,10 +113,9 @@ namespace LocalDatabase.ViewModel
 		{
             // The sort key comes from sortOption: 0 sorts by date, 1 by itemName, and any other
             // value by price. The _asc flag picks the direction.
-            int i = _sortOption;
             IQueryable<RecordDB> recordsInDB = (from RecordDB rec in toDB.Records
                                                   select rec);
-             if(i == 0)
+             if(_sortOption == 0)
 			 {
                  // Ordering is applied only once records already holds a collection. On the first
                  // load, rows come back in whatever order the query returns them.
@@ -137,7 +136,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -190,12 +189,11 @@ namespace LocalDatabase.ViewModel
             
             IQueryable<RecordDB> recordsInDB;
 
-            int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
                           where rec.date.Date == date.Date
                           select rec;
 
-            if(i == 0)
+            if(_sortOption == 0)
 			 {
                  if (records != null)
                  {
@@ -214,7 +212,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -257,12 +255,11 @@ namespace LocalDatabase.ViewModel
         {
             IQueryable<RecordDB> recordsInDB;
 
-            int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
                           where rec.date >= date1.Date && rec.date.Date <= date2.Date
                           select rec;
 
-            if(i == 0)
+            if(_sortOption == 0)
 			 {
                  if (records != null)
                  {
@@ -281,7 +278,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -324,13 +321,12 @@ namespace LocalDatabase.ViewModel
         {
             IQueryable<RecordDB> recordsInDB;
 
-            int i = _sortOption;
             
             recordsInDB = from RecordDB rec in toDB.Records
                           where rec.date.Date >= dt.Date.AddDays(-7) && rec.date.Date <= dt.Date
                           select rec;
 
-            if(i == 0)
+            if(_sortOption == 0)
 			 {
 
                  if (records != null)
@@ -350,7 +346,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -394,12 +390,11 @@ namespace LocalDatabase.ViewModel
         {
             IQueryable<RecordDB> recordsInDB;
 
-            int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
                           where rec.date.Month == dt.Month && rec.date.Year == dt.Year
                           select rec;
 
-            if(i == 0)
+            if(_sortOption == 0)
 			 {
 
                  if (records != null)
@@ -419,7 +414,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -462,12 +457,11 @@ namespace LocalDatabase.ViewModel
         {
             IQueryable<RecordDB> recordsInDB;
 
-            int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
                           where (rec.date.Year * 12 + rec.date.Month) >= (dt.Year * 12 + dt.Month - 2) && (rec.date.Year * 12 + rec.date.Month) <= (dt.Year * 12 + dt.Month)
                           select rec;
 
-            if(i == 0)
+            if(_sortOption == 0)
 			 {
 
                  if (records != null)
@@ -487,7 +481,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -530,12 +524,11 @@ namespace LocalDatabase.ViewModel
         {
             IQueryable<RecordDB> recordsInDB;
 
-            int i = _sortOption;
             recordsInDB = from RecordDB rec in toDB.Records
                           where rec.date.Year == dt.Year
                           select rec;
 
-            if(i == 0)
+            if(_sortOption == 0)
 			 {
 
                  if (records != null)
@@ -555,7 +548,7 @@ namespace LocalDatabase.ViewModel
                      }
                  }
              }
-             else if (i == 1)
+             else if (_sortOption == 1)
              {
                     if (records != null)
                     {
@@ -664,8 +657,7 @@ namespace LocalDatabase.ViewModel
             float sum = 0;
             foreach (float pr in res)
             {
-                float price = (float)pr;
-                sum += price;
+                sum += pr;
             }
             return sum;
         }
@@ -682,8 +674,7 @@ namespace LocalDatabase.ViewModel
             float sum = 0;
             foreach (float pr in res)
             {
-                float price = (float)pr;
-                sum += price;
+                sum += pr;
             }
             return sum;
         }
