@@ -116,9 +116,9 @@ namespace Personal_Expense_Dairy
                     recordPrice.Text = "";
                     errorBlock.Text = "";
                 }
-                catch (Exception eR)
+                catch (Exception ex)
                 {
-                    errorBlock.Text = "Error Inserting to Database " + eR.Message ;
+                    errorBlock.Text = "Error Inserting to Database " + ex.Message ;
                 }
             }
             else
@@ -139,12 +139,12 @@ namespace Personal_Expense_Dairy
 
         private void regItemPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            RegDB t = (RegDB)regItemPicker.SelectedItem;
+            RegDB regItem = (RegDB)regItemPicker.SelectedItem;
             // The "None" seed item clears the fields; any other item copies its name and price.
-            if (t.regItemName != "None")
+            if (regItem.regItemName != "None")
             {
-                recordName.Text = t.regItemName;
-                recordPrice.Text = t.price.ToString();
+                recordName.Text = regItem.regItemName;
+                recordPrice.Text = regItem.price.ToString();
             }else
             {
                 recordName.Text = "";

@@ -48,16 +48,16 @@ namespace Personal_Expense_Dairy
         /// </summary>
         private void sortOptionPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ListPicker l = sender as ListPicker;
-            ListPickerItem l2 = l.SelectedItem as ListPickerItem;
+            ListPicker picker = sender as ListPicker;
+            ListPickerItem item = picker.SelectedItem as ListPickerItem;
 
             // Reference comparison against the named picker items, so the codes depend on the
             // items declared in XAML.
-            if (l2 == date)
+            if (item == date)
                 App.ViewModel.sortOption = 0;
-            else if (l2 == name)
+            else if (item == name)
                 App.ViewModel.sortOption = 1;
-            else if (l2 == price)
+            else if (item == price)
                 App.ViewModel.sortOption = 2;
 
 
@@ -65,12 +65,12 @@ namespace Personal_Expense_Dairy
 
         private void sortOrderOptionPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ListPicker l = sender as ListPicker;
-            ListPickerItem l2 = l.SelectedItem as ListPickerItem;
+            ListPicker picker = sender as ListPicker;
+            ListPickerItem item = picker.SelectedItem as ListPickerItem;
 
-            if (l2 == ascending)
+            if (item == ascending)
                 App.ViewModel.asc = true;
-            else if (l2 == descending)
+            else if (item == descending)
                 App.ViewModel.asc = false;
 
         }
